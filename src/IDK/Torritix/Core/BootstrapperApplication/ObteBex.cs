@@ -1,4 +1,3 @@
-using CommonUtils.Logger;
 using CommonUtils.OsDebugLog;
 using IDK.Core.BootstrapperApplication;
 using IDK.Core.Context;

@@ -1,6 +1,5 @@
 using IDK.Core.BootstrapperApplication;
 using IDK.Core.Context;
-using IDK.Core.Exceptions;
 using IDK.Core.InstallStages;
 using IDK.Core.ReturnCodes;
 using System.IO;
@@ -57,8 +56,8 @@ namespace IDK.Torritix.Core.InstallStages
             BALogger.Instance.Log(LogLevel.Info, "Loading torritix.dll...");              
             string torritixDllLogFilePath = m_burnVariableProvider.WixBundleLog;
             // Replaces the bundle log's extension, e.g. "Setup_123.log" becomes
-            // "Setup_123_PreInstallHook.log"; with no dot the suffix is simply appended.
-            int index = torritixDllLogFilePath.LastIndexOf(".");
+            // "Setup_123_PreInstallHook.log"; with no extension the suffix is simply appended.
+            int index = Path.HasExtension(torritixDllLogFilePath) ? torritixDllLogFilePath.LastIndexOf(".") : -1;
             if (index != -1)
             {
                 torritixDllLogFilePath = torritixDllLogFilePath.Substring(0, index) + "_PreInstallHook.log";

@@ -1,6 +1,5 @@
 using IDK.Core.BootstrapperApplication;
 using IDK.Core.Context;
-using IDK.Core.Exceptions;
 using IDK.Core.InstallStages;
 using System.Collections.Generic;
 using WixToolset.BootstrapperApplicationApi;

@@ -1,0 +1,8 @@
+namespace IDK.Core.ReturnCodes
+{
+    public enum BAReturnCode
+    {
+        Success = 0,
+        MachineValidationFailed = 1
+    }
+}
