@@ -14,7 +14,7 @@ unsigned int ValidateMachine(const char *iProDataPath, const char *logFilePath, 
     file = fopen(logFilePath, "a");
     if (file != NULL)
     {
-        fprintf(file, "ValidateMachine(%s): machine not validated\n", iProDataPath);
+        fprintf(file, "%s: not validated\n", iProDataPath);
         fclose(file);
     }
     *isMachineValidated = 0;

@@ -11,8 +11,8 @@ namespace IDK.Core.Context
             m_engine = engine;
         }
 
-        public string StartupDir { get { return m_engine.GetVariableString("WixBundleOriginalSourceFolder"); } }
+        public string StartupDir => m_engine.GetVariableString("WixBundleOriginalSourceFolder");
 
-        public string WixBundleLog { get { return m_engine.GetVariableString("WixBundleLog"); } }
+        public string WixBundleLog => m_engine.GetVariableString("WixBundleLog");
     }
 }
